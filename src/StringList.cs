@@ -107,7 +107,7 @@ namespace Enumerable
          {
             var node = mHead;
             var index = 0;
-            // Walks i links; a negative i skips the loop and reads the head.
+            // Walks i links; a negative i skips the loop and is caught by the check after it.
             while (index < i)
             {
                if (node == null)
@@ -118,9 +118,9 @@ namespace Enumerable
                ++index;
             }
 
-            // Catches an index equal to the length, which the loop lets through when it stops
-            // exactly on the end.
-            if (node == null)
+            // Catches a negative index, which skips the loop, and an index equal to the length,
+            // which the loop lets through when it stops exactly on the end.
+            if (node == null || i < 0)
                throw new IndexOutOfRangeException(
                   String.Format("Accessing element {1} of {0} in {2}", index, i, ToString()));
 
@@ -139,7 +139,7 @@ namespace Enumerable
                node = node.Next;
                ++index;
             }
-            if (node == null)
+            if (node == null || i < 0)
                throw new IndexOutOfRangeException(
                   String.Format("Assigning element {1} of {0} in {2}", index, i, ToString()));
             node.String = value;
